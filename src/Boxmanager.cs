@@ -13,10 +13,8 @@ public class Boxmanager : MonoBehaviour
         // receives null.
         shitou = (GameObject)Resources.Load("Prefabs/shitou");
         bingkuai = (GameObject)Resources.Load("Prefabs/bingkuai");
-        // The left-slide field loads the "wangyou" prefab and the right-slide field loads
-        // "wangzuo".
-        zuohua = (GameObject)Resources.Load("Prefabs/wangyou");
-        youhua = (GameObject)Resources.Load("Prefabs/wangzuo");
+        zuohua = (GameObject)Resources.Load("Prefabs/wangzuo");
+        youhua = (GameObject)Resources.Load("Prefabs/wangyou");
         tanhuang = (GameObject)Resources.Load("Prefabs/tanhuang");
         zhuankuai1 = (GameObject)Resources.Load("Prefabs/zhuankuai1");
         zhuankuai2 = (GameObject)Resources.Load("Prefabs/zhuankuai2");
