@@ -45,7 +45,7 @@ public class Player : MonoBehaviour
         }
         
 
-        // On-screen button flags LB/RB/UP act like held keys.
+        // On-screen button flags LB/RB act like held keys.
         if (Input.GetKey(KeyCode.A)||LB)
         {
             Leftwalk();
@@ -64,9 +64,10 @@ public class Player : MonoBehaviour
             GetComponent<SpriteRenderer>().sprite = MRsprite;
             transform.localScale = new Vector3(1, 1, 1);
         }
-        // && binds tighter than ||, so a held UP jumps every frame; Upjump still requires isunder.
-        if (Input.GetKeyDown(KeyCode.Space) && isunder || UP)
+        // A press of UP jumps once, as Space does; held, it waits until the player is grounded.
+        if ((Input.GetKeyDown(KeyCode.Space) || UP) && isunder)
         {
+            UP = false;
             Upjump();
             Sound();
         }

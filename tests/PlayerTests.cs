@@ -79,14 +79,19 @@ public class PlayerTests : SceneTest
         Assert.Equal(1, player.Jump.playCount);
 
         player.UPB();
-        Run(1);
+        Run(3);
         player.UPBF();
         Assert.Equal(1000, rig.totalForce.y);
+        Assert.Equal(2, player.Jump.playCount);
 
         player.gameObject.SendMessage("OnTriggerExit2D", ground);
         Run(1);
         Run(1, KeyCode.Space);
+        player.UPB();
+        Run(2);
+        player.UPBF();
         Assert.Equal(1000, rig.totalForce.y);
+        Assert.Equal(2, player.Jump.playCount);
         Assert.False(player.isunder);
     }
 
