@@ -43,8 +43,10 @@ public class Bingkuai : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        // Any collider leaving clears the flag, not only the player.
-        isunder = false;
+        if (collision.tag == "Player")
+        {
+            isunder = false;
+        }
     }
     private float A;
     private bool isunder;

@@ -36,7 +36,10 @@ public class Chuansong : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        isu = false;
+        if (collision.name == "Player")
+        {
+            isu = false;
+        }
     }
 
     public bool isu;

@@ -56,8 +56,10 @@ public class Leibingkuai : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        // Any exiting collider clears the flag, not only the player.
-        isunder = false;
+        if (collision.tag == "Player")
+        {
+            isunder = false;
+        }
     }
     private float A;
     private bool isunder;

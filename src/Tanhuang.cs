@@ -35,7 +35,10 @@ public class Tanhuang : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        isu = false;
+        if (collision.name == "Player")
+        {
+            isu = false;
+        }
     }
 
     public bool isu;

@@ -18,8 +18,7 @@ public class Youhua : MonoBehaviour
         {
             GameObject.Find("Player").transform.Translate(Vector3.right * 2 * Time.deltaTime, Space.World);
             GameObject.Find("Player").GetComponent<SpriteRenderer>().sprite = GameObject.Find("Player").GetComponent<Player>().LRsprite;
-            // Sets scale on this block, not the player.
-            transform.localScale = new Vector3(1, 1, 1);
+            GameObject.Find("Player").transform.localScale = new Vector3(1, 1, 1);
         }
     }
     private void OnTriggerEnter2D(Collider2D collision)
@@ -31,7 +30,10 @@ public class Youhua : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        isu = false;
+        if (collision.name == "Player")
+        {
+            isu = false;
+        }
     }
 
     private bool isu;

@@ -16,8 +16,7 @@ public class Zuohua : MonoBehaviour
             // Moves the player left at 2 units per second.
             GameObject.Find("Player").transform.Translate(Vector3.right * -2 * Time.deltaTime, Space.World);
             GameObject.Find("Player").GetComponent<SpriteRenderer>().sprite = GameObject.Find("Player").GetComponent<Player>().LRsprite;
-            // Flips this block's scale, not the player's, to face left.
-            transform.localScale = new Vector3(-1, 1, 1);
+            GameObject.Find("Player").transform.localScale = new Vector3(-1, 1, 1);
         }
     }
     private void OnTriggerEnter2D(Collider2D collision)
@@ -29,7 +28,10 @@ public class Zuohua : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        isu = false;
+        if (collision.name == "Player")
+        {
+            isu = false;
+        }
     }
 
     private bool isu;
