@@ -32,88 +32,88 @@ public class Boxmanager : MonoBehaviour
             // Random.Range with ints excludes the max, so a is 1 to 99 and the last band (91 to
             // 100) gets 9 values, not 10.
             int a = Random.Range(1, 100);
-            // x counts blocks in the current band; the x <= 15 checks allow 16 per band, at most
-            // one per frame.
-            if (a <= 15&&x<=15)
+            // boxCount counts blocks in the current band; the boxCount <= 15 checks allow 16 per
+            // band, at most one per frame.
+            if (a <= 15&&boxCount<=15)
             {
-                Tis = Instantiate(shitou);
+                box = Instantiate(shitou);
                 // Integer Random.Range gives x in -4..4 and y in Py+30..Py+59.
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
                 // Each block type is parented under a scene object of that name; Find returns null
                 // if it is missing.
-                Tis.transform.parent = GameObject.Find("shitou").transform;
-                x++;
+                box.transform.parent = GameObject.Find("shitou").transform;
+                boxCount++;
             }
-            if (a <= 40 && a>15 && x<=15)
+            if (a <= 40 && a>15 && boxCount<=15)
             {
-                Tis = Instantiate(bingkuai);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("bingkuai").transform;
-                x++;
+                box = Instantiate(bingkuai);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("bingkuai").transform;
+                boxCount++;
             }
-            if (a <= 50 && a > 40 && x <= 15)
+            if (a <= 50 && a > 40 && boxCount <= 15)
             {
-                Tis = Instantiate(zuohua);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("wangzuo").transform;
-                x++;
+                box = Instantiate(zuohua);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("wangzuo").transform;
+                boxCount++;
             }
-            if (a <= 60 && a > 50 && x <= 15)
+            if (a <= 60 && a > 50 && boxCount <= 15)
             {
-                Tis = Instantiate(youhua);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("wangyou").transform;
-                x++;
+                box = Instantiate(youhua);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("wangyou").transform;
+                boxCount++;
             }
-            if (a <= 75 && a > 60 && x <= 15)
+            if (a <= 75 && a > 60 && boxCount <= 15)
             {
-                Tis = Instantiate(tanhuang);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("tanhuang").transform;
-                x++;
+                box = Instantiate(tanhuang);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("tanhuang").transform;
+                boxCount++;
             }
-            if (a <= 80 && a > 75 && x <= 15)
+            if (a <= 80 && a > 75 && boxCount <= 15)
             {
-                Tis = Instantiate(zhuankuai1);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("zhuankuai").transform;
-                x++;
+                box = Instantiate(zhuankuai1);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("zhuankuai").transform;
+                boxCount++;
             }
-            if (a <= 85 && a > 80 && x <= 15)
+            if (a <= 85 && a > 80 && boxCount <= 15)
             {
-                Tis = Instantiate(zhuankuai2);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("zhuankuai").transform;
-                x++;
+                box = Instantiate(zhuankuai2);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("zhuankuai").transform;
+                boxCount++;
             }
-            if (a <= 90 && a > 85 && x <= 15)
+            if (a <= 90 && a > 85 && boxCount <= 15)
             {
-                Tis = Instantiate(chuansong);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("chuansong").transform;
-                x++;
+                box = Instantiate(chuansong);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("chuansong").transform;
+                boxCount++;
             }
 
-            if (a <= 100 && a > 90 && x <= 15)
+            if (a <= 100 && a > 90 && boxCount <= 15)
             {
-                Tis = Instantiate(shakuai);
-                Tis.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
-                Tis.transform.parent = GameObject.Find("shakuai").transform;
-                x++;
+                box = Instantiate(shakuai);
+                box.transform.position = new Vector3(Random.Range(-4, 5), Random.Range(Py + 30, Py + 60), 0);
+                box.transform.parent = GameObject.Find("shakuai").transform;
+                boxCount++;
             }
             // After the 16th block Ty rises by 30 and the count restarts, so e.g. at Py = 0 bands
             // continue until Ty exceeds 30.
-            if (x > 15)
+            if (boxCount > 15)
             {
                 Ty += 30;
-                x = 0;
+                boxCount = 0;
             }
         }
     }
 
     private int Py;
     private float Ty;
-    private GameObject Tis;
+    private GameObject box;
     private GameObject shitou;
     private GameObject bingkuai;
     private GameObject zuohua;
@@ -123,5 +123,5 @@ public class Boxmanager : MonoBehaviour
     private GameObject zhuankuai2;
     private GameObject chuansong;
     private GameObject shakuai;
-    private int x;
+    private int boxCount;
 }
