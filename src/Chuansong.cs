@@ -16,12 +16,12 @@ public class Chuansong : MonoBehaviour
     {
         if (isu)
         {
-            x += Time.deltaTime;
+            timer += Time.deltaTime;
             // The timer resets after each teleport, so staying inside repeats it.
-            if (x > 0.3f)
+            if (timer > 0.3f)
             {
                 GameObject.Find("Player").GetComponent<Player>().Chuan();
-                x = 0;
+                timer = 0;
             }
             print(isu);
         }
@@ -43,5 +43,5 @@ public class Chuansong : MonoBehaviour
     }
 
     public bool isu;
-    private float x;
+    private float timer;
 }

@@ -21,7 +21,7 @@ public class Shakuai : MonoBehaviour
         }
         if (isu)
         {
-            x += Time.deltaTime;
+            timer += Time.deltaTime;
         }
 
     }
@@ -47,5 +47,5 @@ public class Shakuai : MonoBehaviour
     }
 
     public bool isu;
-    private float x;
+    private float timer;
 }

@@ -16,12 +16,12 @@ public class Tanhuang : MonoBehaviour
     {
         if (isu)
         {
-            x += Time.deltaTime;
-            if(x>0.3f)
+            timer += Time.deltaTime;
+            if(timer>0.3f)
             {
                 // UPUP adds 300 units of force regardless of grounding or charge.
                 GameObject.Find("Player").GetComponent<Player>().UPUP();
-                x = 0;
+                timer = 0;
             }
 
         }
@@ -42,5 +42,5 @@ public class Tanhuang : MonoBehaviour
     }
 
     public bool isu;
-    private float x;
+    private float timer;
 }
