@@ -21,8 +21,8 @@ public class Bingkuai : MonoBehaviour
             {
                 // Lerp toward 0 by a frame-rate-scaled fraction, so alpha approaches zero but
                 // never reaches it alone.
-                A = Mathf.Lerp(GetComponent<SpriteRenderer>().color.a, 0, smoothing * Time.deltaTime);
-                GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, A);
+                alpha = Mathf.Lerp(GetComponent<SpriteRenderer>().color.a, 0, smoothing * Time.deltaTime);
+                GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, alpha);
 
             }
             // The 0.1 cutoff snaps alpha to 0 so the fade ends and the collider can be switched
@@ -48,7 +48,7 @@ public class Bingkuai : MonoBehaviour
             isunder = false;
         }
     }
-    private float A;
+    private float alpha;
     private bool isunder;
     private float smoothing = 1.5f;
 }

@@ -18,8 +18,8 @@ public class Leibingkuai : MonoBehaviour
         {
             if (GetComponent<SpriteRenderer>().color.a != 0)
             {
-                A = Mathf.Lerp(GetComponent<SpriteRenderer>().color.a, 0, smoothing * Time.deltaTime);
-                GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, A);
+                alpha = Mathf.Lerp(GetComponent<SpriteRenderer>().color.a, 0, smoothing * Time.deltaTime);
+                GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, alpha);
 
             }
             if (GetComponent<SpriteRenderer>().color.a < 0.1f)
@@ -37,8 +37,8 @@ public class Leibingkuai : MonoBehaviour
                 if (GetComponent<SpriteRenderer>().color.a != 0)
                 {
                     // Lerp toward 1 never reaches it; the 0.9 snap below completes the fade-in.
-                    A = Mathf.Lerp(GetComponent<SpriteRenderer>().color.a, 1, smoothing * Time.deltaTime);
-                    GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, A);
+                    alpha = Mathf.Lerp(GetComponent<SpriteRenderer>().color.a, 1, smoothing * Time.deltaTime);
+                    GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, alpha);
                 }
                 if (GetComponent<SpriteRenderer>().color.a > 0.9f)
                 {
@@ -61,7 +61,7 @@ public class Leibingkuai : MonoBehaviour
             isunder = false;
         }
     }
-    private float A;
+    private float alpha;
     private bool isunder;
     private float smoothing = 1.5f;
 }
